@@ -1,0 +1,38 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace xnaTileMapEditor
+{
+	class LayerInfo : Form
+	{
+		public ListBox listBox1 = new ListBox();
+		public TextBox tbLayerName = new TextBox();
+		public Button btnAdd = new Button();
+
+		public LayerInfo(TileMapEditor tileMapEditor)
+		{
+			Text = "Layers";
+			btnAdd.Text = "Add";
+
+			FlowLayoutPanel panel = new FlowLayoutPanel();
+			panel.Dock = DockStyle.Fill;
+			panel.FlowDirection = FlowDirection.TopDown;
+			panel.Controls.AddRange(new Control[] { listBox1, tbLayerName, btnAdd });
+			Controls.Add(panel);
+			ClientSize = new Size(200, 200);
+
+			listBox1.SelectedIndexChanged += delegate
+			{
+				tileMapEditor.layers.selectLayer(tileMapEditor, (string)listBox1.SelectedItem);
+			};
+			btnAdd.Click += delegate { new LayerAdd(tbLayerName.Text, this, tileMapEditor); };
+		}
+
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			// Hidden, not disposed, so the editor can show it again.
+			e.Cancel = true;
+			Hide();
+		}
+	}
+}

@@ -1,0 +1,19 @@
+namespace xnaTileMapEditor.TileEngine
+{
+	class TileMapLayer
+	{
+		public string name;
+		public int[,] tiles;
+
+		public TileMapLayer(string name, int width, int height)
+		{
+			this.name = name;
+			tiles = new int[width, height];
+		}
+
+		public void SetTile(int x, int y, int index)
+		{
+			tiles[x, y] = index;
+		}
+	}
+}
