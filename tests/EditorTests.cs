@@ -1,0 +1,154 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using xnaTileMapEditor.TileEngine;
+using Xunit;
+
+namespace xnaTileMapEditor.Tests
+{
+	public class EditorTests
+	{
+		static readonly Color[] tileColors = { Color.Red, Color.Lime, Color.Blue };
+		readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+		string Write(string name, string text)
+		{
+			Directory.CreateDirectory(folder);
+			string path = Path.Combine(folder, name);
+			File.WriteAllText(path, text);
+			return path;
+		}
+
+		// A 6x2 image of three 2x2 tiles, each of its own colour, and the .tset that cuts it.
+		TileMapEditor OpenTileSet()
+		{
+			string tset = Write("set.tset", "<TileSet><TextureElement TextureName=\"tiles\"/>" +
+				"<TilesetDefinitions TileWidth=\"2\" TileHeight=\"2\"/><TilesetRectangles>" +
+				"<Rectangle X=\"0\" Y=\"0\" Width=\"2\" Height=\"2\"/><Rectangle X=\"2\" Y=\"0\" Width=\"2\" Height=\"2\"/>" +
+				"<Rectangle X=\"4\" Y=\"0\" Width=\"2\" Height=\"2\"/></TilesetRectangles></TileSet>");
+			using (Bitmap image = new Bitmap(6, 2))
+			{
+				for (int x = 0; x < 6; x++)
+					for (int y = 0; y < 2; y++)
+						image.SetPixel(x, y, tileColors[x / 2]);
+				image.Save(Path.Combine(folder, "tiles.png"), ImageFormat.Png);
+			}
+			TileMapEditor editor = new TileMapEditor();
+			editor.input = new XmlDocument();
+			editor.input.Load(tset);
+			new ProcessTileSet(Path.GetFullPath(tset), editor, editor.tilePickerFormFour, editor.tileSet);
+			return editor;
+		}
+
+		TileMap TwoLayerMap()
+		{
+			return new TileMap(Write("map.tmap", "<TileMap MapWidth=\"3\" MapHeight=\"2\">" +
+				"<Layer Name=\"First\">0 1 2\n2 1 0</Layer><Layer Name=\"Second\">-1 -1 -1 -1 -1 1</Layer></TileMap>"));
+		}
+
+		static int ShownTile(TileMapEditor editor)
+		{
+			Color shown = ((Bitmap)editor.tilePickerFormFour.pbCurrentTile.Image).GetPixel(1, 1);
+			return Array.FindIndex(tileColors, c => c.ToArgb() == shown.ToArgb());
+		}
+
+		[Fact]
+		public void StartShowsTheControlsWithTheMapOnesDisabled()
+		{
+			using (TileMapEditor editor = new TileMapEditor())
+			{
+				Assert.Equal("Layer: ", editor.label2.Text);
+				Assert.True(editor.btnOpen.Enabled && editor.btnExit.Enabled);
+				Assert.False(editor.fourGroundTile.Enabled || editor.btnLayers.Enabled || editor.rbDraw.Enabled);
+			}
+		}
+
+		[Fact]
+		public void OpenReadsTheTileSetAndTheMap()
+		{
+			TileMapEditor editor = OpenTileSet();
+			Assert.Equal(3, editor.tileSet.tiles.Count);
+			Assert.Equal(2, editor.tileSet.tileHeight);
+			Assert.Equal(2, editor.tilePickerFormFour.nudCurrentTile.Maximum);
+			Assert.Same(editor.tilesetBitmap, editor.tilePickerFormFour.pbTileSet.Image);
+			Assert.Equal(0, ShownTile(editor));
+			Assert.True(editor.fourGroundTile.Enabled);
+
+			TileMap map = TwoLayerMap();
+			Assert.Equal(new[] { "First", "Second" }, map.layerNames);
+			Assert.Equal(3, map.layers[0].tiles.GetLength(0));
+			Assert.Equal(2, map.layers[0].tiles[2, 0]);
+			Assert.Equal(1, map.layers[1].tiles[2, 1]);
+		}
+
+		[Fact]
+		public void AMapThatIsNotAMapThrows()
+		{
+			Assert.ThrowsAny<Exception>(() => new TileMap(Write("bad.tmap", "not a map")));
+			Assert.ThrowsAny<Exception>(() => new TileMap(Write("short.tmap",
+				"<TileMap MapWidth=\"3\" MapHeight=\"2\"><Layer Name=\"First\">0 1</Layer></TileMap>")));
+		}
+
+		[Fact]
+		public void PickingATileNumberShowsThatTile()
+		{
+			TileMapEditor editor = OpenTileSet();
+			editor.tilePickerFormFour.nudCurrentTile.Value = 2;
+			Assert.Equal(2, ShownTile(editor));
+			editor.tilePickerFormFour.nudCurrentTile.Value = 1;
+			Assert.Equal(1, ShownTile(editor));
+		}
+
+		[Fact]
+		public void SelectingALayerInTheListShowsIt()
+		{
+			TileMapEditor editor = new TileMapEditor();
+			editor.layerInfo.listBox1.Items.AddRange(new object[] { "First", "Second", "Other" });
+			editor.layerInfo.listBox1.SelectedIndex = 1;
+			Assert.Equal("Layer: Second", editor.label2.Text);
+			Assert.Equal(2, editor.layers.selectedLayer);
+
+			// An unknown name is shown, but the selected layer stays.
+			editor.layerInfo.listBox1.SelectedIndex = 2;
+			Assert.Equal("Layer: Other", editor.label2.Text);
+			Assert.Equal(2, editor.layers.selectedLayer);
+		}
+
+		[Fact]
+		public void AddingALayerListsItAndGivesTheMapABlankLayer()
+		{
+			TileMapEditor editor = new TileMapEditor();
+			editor.tileMap = TwoLayerMap();
+			editor.layerInfo.Show();
+			editor.layerInfo.tbLayerName.Text = "Collision";
+			editor.layerInfo.btnAdd.PerformClick();
+			Assert.Equal("Collision", editor.layerInfo.listBox1.Items[0]);
+			int[,] tiles = editor.tileMap.layers[2].tiles;
+			Assert.Equal(new[] { 3, 2 }, new[] { tiles.GetLength(0), tiles.GetLength(1) });
+			Assert.All(tiles.Cast<int>(), t => Assert.Equal(-1, t));
+		}
+
+		[Fact]
+		public void DrawAndEraseSetTheTools()
+		{
+			TileMapEditor editor = new TileMapEditor();
+			editor.rbErase.Checked = true;
+			Assert.True(editor.tools.rbErase);
+			editor.rbDraw.Checked = true;
+			Assert.True(editor.tools.rbDraw);
+			Assert.False(editor.tools.rbErase);
+		}
+
+		[Fact]
+		public void ExitClosesTheEditor()
+		{
+			TileMapEditor editor = new TileMapEditor();
+			editor.Show();
+			editor.btnExit.PerformClick();
+			Assert.True(editor.IsDisposed);
+		}
+	}
+}
