@@ -2,12 +2,10 @@ namespace xnaTileMapEditor.TileEngine
 {
 	class TileMapLayer
 	{
-		public string name;
 		public int[,] tiles;
 
 		public TileMapLayer(string name, int width, int height)
 		{
-			this.name = name;
 			tiles = new int[width, height];
 		}
 
