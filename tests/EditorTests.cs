@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Xml;
+using System.Windows.Forms;
 using xnaTileMapEditor.TileEngine;
 using Xunit;
 
@@ -22,8 +22,27 @@ namespace xnaTileMapEditor.Tests
 			return path;
 		}
 
-		// A 6x2 image of three 2x2 tiles, each of its own colour, and the .tset that cuts it.
-		TileMapEditor OpenTileSet()
+		// Fills the focused box of each dialog that Open shows with the next answer, and accepts it.
+		static void OpenAnswering(TileMapEditor editor, params string[] answers)
+		{
+			int next = 0;
+			using (Timer timer = new Timer { Interval = 300 })
+			{
+				timer.Tick += delegate
+				{
+					Form dialog = Application.OpenForms[Application.OpenForms.Count - 1];
+					if (dialog is TileMapEditor || next == answers.Length) return;
+					dialog.ActiveControl.Text = answers[next++];
+					dialog.AcceptButton.PerformClick();
+				};
+				timer.Start();
+				editor.Show();
+				editor.btnOpen.PerformClick();
+			}
+		}
+
+		// A 6x2 image of three 2x2 tiles, each of its own colour, its .tset and a two-layer .tmap, opened.
+		TileMapEditor OpenTileSetAndMap()
 		{
 			string tset = Write("set.tset", "<TileSet><TextureElement TextureName=\"tiles\"/>" +
 				"<TilesetDefinitions TileWidth=\"2\" TileHeight=\"2\"/><TilesetRectangles>" +
@@ -36,17 +55,11 @@ namespace xnaTileMapEditor.Tests
 						image.SetPixel(x, y, tileColors[x / 2]);
 				image.Save(Path.Combine(folder, "tiles.png"), ImageFormat.Png);
 			}
+			string tmap = Write("map.tmap", "<TileMap MapWidth=\"3\" MapHeight=\"2\">" +
+				"<Layer Name=\"First\">0 1 2\n2 1 0</Layer><Layer Name=\"Second\">-1 -1 -1 -1 -1 1</Layer></TileMap>");
 			TileMapEditor editor = new TileMapEditor();
-			editor.input = new XmlDocument();
-			editor.input.Load(tset);
-			new ProcessTileSet(Path.GetFullPath(tset), editor, editor.tilePickerFormFour, editor.tileSet);
+			OpenAnswering(editor, tset, tmap);
 			return editor;
-		}
-
-		TileMap TwoLayerMap()
-		{
-			return new TileMap(Write("map.tmap", "<TileMap MapWidth=\"3\" MapHeight=\"2\">" +
-				"<Layer Name=\"First\">0 1 2\n2 1 0</Layer><Layer Name=\"Second\">-1 -1 -1 -1 -1 1</Layer></TileMap>"));
 		}
 
 		static int ShownTile(TileMapEditor editor)
@@ -69,24 +82,30 @@ namespace xnaTileMapEditor.Tests
 		[Fact]
 		public void OpenReadsTheTileSetAndTheMap()
 		{
-			TileMapEditor editor = OpenTileSet();
+			TileMapEditor editor = OpenTileSetAndMap();
 			Assert.Equal(3, editor.tileSet.tiles.Count);
 			Assert.Equal(2, editor.tileSet.tileHeight);
 			Assert.Equal(2, editor.tilePickerFormFour.nudCurrentTile.Maximum);
 			Assert.Same(editor.tilesetBitmap, editor.tilePickerFormFour.pbTileSet.Image);
 			Assert.Equal(0, ShownTile(editor));
-			Assert.True(editor.fourGroundTile.Enabled);
+			Assert.True(editor.fourGroundTile.Enabled && editor.btnLayers.Enabled);
 
-			TileMap map = TwoLayerMap();
-			Assert.Equal(new[] { "First", "Second" }, map.layerNames);
+			TileMap map = editor.tileMap;
+			Assert.Equal(new[] { "First", "Second" }, editor.layerInfo.listBox1.Items.Cast<string>());
+			Assert.Equal("Layer: First", editor.label2.Text);
 			Assert.Equal(3, map.layers[0].tiles.GetLength(0));
 			Assert.Equal(2, map.layers[0].tiles[2, 0]);
 			Assert.Equal(1, map.layers[1].tiles[2, 1]);
 		}
 
 		[Fact]
-		public void AMapThatIsNotAMapThrows()
+		public void AnUnreadableTileSetOrMapIsAnError()
 		{
+			TileMapEditor editor = new TileMapEditor();
+			OpenAnswering(editor, Write("bad.tset", "<TileSet>"), "");
+			Assert.Null(editor.tileMap);
+			Assert.Empty(editor.layerInfo.listBox1.Items);
+
 			Assert.ThrowsAny<Exception>(() => new TileMap(Write("bad.tmap", "not a map")));
 			Assert.ThrowsAny<Exception>(() => new TileMap(Write("short.tmap",
 				"<TileMap MapWidth=\"3\" MapHeight=\"2\"><Layer Name=\"First\">0 1</Layer></TileMap>")));
@@ -95,7 +114,7 @@ namespace xnaTileMapEditor.Tests
 		[Fact]
 		public void PickingATileNumberShowsThatTile()
 		{
-			TileMapEditor editor = OpenTileSet();
+			TileMapEditor editor = OpenTileSetAndMap();
 			editor.tilePickerFormFour.nudCurrentTile.Value = 2;
 			Assert.Equal(2, ShownTile(editor));
 			editor.tilePickerFormFour.nudCurrentTile.Value = 1;
@@ -120,12 +139,11 @@ namespace xnaTileMapEditor.Tests
 		[Fact]
 		public void AddingALayerListsItAndGivesTheMapABlankLayer()
 		{
-			TileMapEditor editor = new TileMapEditor();
-			editor.tileMap = TwoLayerMap();
+			TileMapEditor editor = OpenTileSetAndMap();
 			editor.layerInfo.Show();
 			editor.layerInfo.tbLayerName.Text = "Collision";
 			editor.layerInfo.btnAdd.PerformClick();
-			Assert.Equal("Collision", editor.layerInfo.listBox1.Items[0]);
+			Assert.Equal("Collision", editor.layerInfo.listBox1.Items[2]);
 			int[,] tiles = editor.tileMap.layers[2].tiles;
 			Assert.Equal(new[] { 3, 2 }, new[] { tiles.GetLength(0), tiles.GetLength(1) });
 			Assert.All(tiles.Cast<int>(), t => Assert.Equal(-1, t));
