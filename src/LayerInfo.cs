@@ -5,7 +5,7 @@ namespace xnaTileMapEditor
 {
 	class LayerInfo : Form
 	{
-		public ListBox listBox1 = new ListBox();
+		public ListBox lbLayers = new ListBox();
 		public TextBox tbLayerName = new TextBox();
 		public Button btnAdd = new Button();
 
@@ -17,13 +17,13 @@ namespace xnaTileMapEditor
 			FlowLayoutPanel panel = new FlowLayoutPanel();
 			panel.Dock = DockStyle.Fill;
 			panel.FlowDirection = FlowDirection.TopDown;
-			panel.Controls.AddRange(new Control[] { listBox1, tbLayerName, btnAdd });
+			panel.Controls.AddRange(new Control[] { lbLayers, tbLayerName, btnAdd });
 			Controls.Add(panel);
 			ClientSize = new Size(200, 200);
 
-			listBox1.SelectedIndexChanged += delegate
+			lbLayers.SelectedIndexChanged += delegate
 			{
-				tileMapEditor.layers.selectLayer(tileMapEditor, (string)listBox1.SelectedItem);
+				tileMapEditor.layers.selectLayer(tileMapEditor, (string)lbLayers.SelectedItem);
 			};
 			btnAdd.Click += delegate { new LayerAdd(tbLayerName.Text, this, tileMapEditor); };
 		}

@@ -9,7 +9,7 @@ namespace xnaTileMapEditor
 {
 	class TileMapEditor : Form
 	{
-		public Label label2 = new Label();
+		public Label lblLayer = new Label();
 		public TileMap tileMap;
 		public XmlDocument input;
 		public Texture2D texture;
@@ -34,7 +34,7 @@ namespace xnaTileMapEditor
 			tilePickerFormFour = new TilePickerFormFour(this);
 			layerInfo = new LayerInfo(this);
 
-			label2.Text = "Layer: ";
+			lblLayer.Text = "Layer: ";
 			btnOpen.Text = "Open";
 			fourGroundTile.Text = "Tiles";
 			btnLayers.Text = "Layers";
@@ -47,7 +47,7 @@ namespace xnaTileMapEditor
 			FlowLayoutPanel panel = new FlowLayoutPanel();
 			panel.Dock = DockStyle.Fill;
 			panel.FlowDirection = FlowDirection.TopDown;
-			panel.Controls.AddRange(new Control[] { label2, btnOpen, fourGroundTile, btnLayers,
+			panel.Controls.AddRange(new Control[] { lblLayer, btnOpen, fourGroundTile, btnLayers,
 				rbDraw, rbErase, btnExit });
 			Controls.Add(panel);
 			ClientSize = new Size(200, 240);

@@ -73,7 +73,7 @@ namespace xnaTileMapEditor.Tests
 		{
 			using (TileMapEditor editor = new TileMapEditor())
 			{
-				Assert.Equal("Layer: ", editor.label2.Text);
+				Assert.Equal("Layer: ", editor.lblLayer.Text);
 				Assert.True(editor.btnOpen.Enabled && editor.btnExit.Enabled);
 				Assert.False(editor.fourGroundTile.Enabled || editor.btnLayers.Enabled || editor.rbDraw.Enabled);
 			}
@@ -91,8 +91,8 @@ namespace xnaTileMapEditor.Tests
 			Assert.True(editor.fourGroundTile.Enabled && editor.btnLayers.Enabled);
 
 			TileMap map = editor.tileMap;
-			Assert.Equal(new[] { "First", "Second" }, editor.layerInfo.listBox1.Items.Cast<string>());
-			Assert.Equal("Layer: First", editor.label2.Text);
+			Assert.Equal(new[] { "First", "Second" }, editor.layerInfo.lbLayers.Items.Cast<string>());
+			Assert.Equal("Layer: First", editor.lblLayer.Text);
 			Assert.Equal(3, map.layers[0].tiles.GetLength(0));
 			Assert.Equal(2, map.layers[0].tiles[2, 0]);
 			Assert.Equal(1, map.layers[1].tiles[2, 1]);
@@ -104,7 +104,7 @@ namespace xnaTileMapEditor.Tests
 			TileMapEditor editor = new TileMapEditor();
 			OpenAnswering(editor, Write("bad.tset", "<TileSet>"), "");
 			Assert.Null(editor.tileMap);
-			Assert.Empty(editor.layerInfo.listBox1.Items);
+			Assert.Empty(editor.layerInfo.lbLayers.Items);
 
 			Assert.ThrowsAny<Exception>(() => new TileMap(Write("bad.tmap", "not a map")));
 			Assert.ThrowsAny<Exception>(() => new TileMap(Write("short.tmap",
@@ -125,14 +125,14 @@ namespace xnaTileMapEditor.Tests
 		public void SelectingALayerInTheListShowsIt()
 		{
 			TileMapEditor editor = new TileMapEditor();
-			editor.layerInfo.listBox1.Items.AddRange(new object[] { "First", "Second", "Other" });
-			editor.layerInfo.listBox1.SelectedIndex = 1;
-			Assert.Equal("Layer: Second", editor.label2.Text);
+			editor.layerInfo.lbLayers.Items.AddRange(new object[] { "First", "Second", "Other" });
+			editor.layerInfo.lbLayers.SelectedIndex = 1;
+			Assert.Equal("Layer: Second", editor.lblLayer.Text);
 			Assert.Equal(2, editor.layers.selectedLayer);
 
 			// An unknown name is shown, but the selected layer stays.
-			editor.layerInfo.listBox1.SelectedIndex = 2;
-			Assert.Equal("Layer: Other", editor.label2.Text);
+			editor.layerInfo.lbLayers.SelectedIndex = 2;
+			Assert.Equal("Layer: Other", editor.lblLayer.Text);
 			Assert.Equal(2, editor.layers.selectedLayer);
 		}
 
@@ -143,7 +143,7 @@ namespace xnaTileMapEditor.Tests
 			editor.layerInfo.Show();
 			editor.layerInfo.tbLayerName.Text = "Collision";
 			editor.layerInfo.btnAdd.PerformClick();
-			Assert.Equal("Collision", editor.layerInfo.listBox1.Items[2]);
+			Assert.Equal("Collision", editor.layerInfo.lbLayers.Items[2]);
 			int[,] tiles = editor.tileMap.layers[2].tiles;
 			Assert.Equal(new[] { 3, 2 }, new[] { tiles.GetLength(0), tiles.GetLength(1) });
 			Assert.All(tiles.Cast<int>(), t => Assert.Equal(-1, t));
