@@ -17,7 +17,7 @@ namespace xnaTileMapEditor
 		public GraphicsDevice GraphicsDevice = new GraphicsDevice();
 		public TileMapLayer currentLayer;
 		public Button btnOpen = new Button();
-		public Button fourGroundTile = new Button();
+		public Button btnTiles = new Button();
 		public Button btnLayers = new Button();
 		public RadioButton rbDraw = new RadioButton();
 		public RadioButton rbErase = new RadioButton();
@@ -36,18 +36,18 @@ namespace xnaTileMapEditor
 
 			lblLayer.Text = "Layer: ";
 			btnOpen.Text = "Open";
-			fourGroundTile.Text = "Tiles";
+			btnTiles.Text = "Tiles";
 			btnLayers.Text = "Layers";
 			rbDraw.Text = "Draw";
 			rbErase.Text = "Erase";
 			btnExit.Text = "Exit";
 			// Enabled once a tileset (Tiles) or a map (the rest) is open.
-			fourGroundTile.Enabled = btnLayers.Enabled = rbDraw.Enabled = rbErase.Enabled = false;
+			btnTiles.Enabled = btnLayers.Enabled = rbDraw.Enabled = rbErase.Enabled = false;
 
 			FlowLayoutPanel panel = new FlowLayoutPanel();
 			panel.Dock = DockStyle.Fill;
 			panel.FlowDirection = FlowDirection.TopDown;
-			panel.Controls.AddRange(new Control[] { lblLayer, btnOpen, fourGroundTile, btnLayers,
+			panel.Controls.AddRange(new Control[] { lblLayer, btnOpen, btnTiles, btnLayers,
 				rbDraw, rbErase, btnExit });
 			Controls.Add(panel);
 			ClientSize = new Size(200, 240);
@@ -56,7 +56,7 @@ namespace xnaTileMapEditor
 			{
 				new TileMapOpen(tileMap, this, tilePickerFormFour, layerInfo, layers, tileSet);
 			};
-			fourGroundTile.Click += delegate { tilePickerFormFour.Show(); };
+			btnTiles.Click += delegate { tilePickerFormFour.Show(); };
 			btnLayers.Click += delegate { layerInfo.Show(); };
 			rbDraw.CheckedChanged += ToolChanged;
 			rbErase.CheckedChanged += ToolChanged;

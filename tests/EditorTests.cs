@@ -75,7 +75,7 @@ namespace xnaTileMapEditor.Tests
 			{
 				Assert.Equal("Layer: ", editor.lblLayer.Text);
 				Assert.True(editor.btnOpen.Enabled && editor.btnExit.Enabled);
-				Assert.False(editor.fourGroundTile.Enabled || editor.btnLayers.Enabled || editor.rbDraw.Enabled);
+				Assert.False(editor.btnTiles.Enabled || editor.btnLayers.Enabled || editor.rbDraw.Enabled);
 			}
 		}
 
@@ -88,7 +88,7 @@ namespace xnaTileMapEditor.Tests
 			Assert.Equal(2, editor.tilePickerFormFour.nudCurrentTile.Maximum);
 			Assert.Same(editor.tilesetBitmap, editor.tilePickerFormFour.pbTileSet.Image);
 			Assert.Equal(0, ShownTile(editor));
-			Assert.True(editor.fourGroundTile.Enabled && editor.btnLayers.Enabled);
+			Assert.True(editor.btnTiles.Enabled && editor.btnLayers.Enabled);
 
 			TileMap map = editor.tileMap;
 			Assert.Equal(new[] { "First", "Second" }, editor.layerInfo.lbLayers.Items.Cast<string>());
